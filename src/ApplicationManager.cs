@@ -1,0 +1,262 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.IO;
+
+using Microsoft.DirectX.DirectSound;
+using System.Xml;
+using System.Text;
+
+
+namespace Song.AmbientSounds
+{
+	#region Application Manager
+
+	public class ApplicationManager
+	{
+		private bool m_Initialized = false;
+		private bool m_Running = false;
+		
+		private Interface m_Interface;
+		private Device m_SoundDevice;
+		private ArrayList m_AmbientSounds;
+
+		private string m_CurrentPlaylist;
+		private string m_PlaylistDirectory;
+
+		private TimeSpan m_RunningTime;
+
+		public ApplicationManager()
+		{
+			m_Initialized = Initialize();
+		}
+
+		public bool Initialized
+		{
+			get { return m_Initialized; }
+		}
+		
+		public Interface Interface
+		{
+			get { return m_Interface; }
+		}
+
+		public ArrayList AmbientSounds
+		{		
+			get { return m_AmbientSounds; }
+		}
+
+		public Device SoundDevice
+		{
+			get { return m_SoundDevice; }
+		}
+
+		public string CurrentPlaylist
+		{
+			get { return m_CurrentPlaylist; }
+		}
+
+		public string PlaylistDirectory
+		{
+			get { return m_PlaylistDirectory; }
+		}
+
+		public TimeSpan RunningTime
+		{
+			get { return m_RunningTime; }
+		}
+
+		/* Initializes the ApplicationManager resources */
+
+		private bool Initialize()
+		{
+			bool success = true;
+
+			try
+			{
+				// init playlist stuff
+				m_PlaylistDirectory = Application.LocalUserAppDataPath + "\\Playlists\\";
+				// The trailing backslash is kept because SavePlaylist appends the file name
+				// directly to this path.
+				if(!Directory.Exists(m_PlaylistDirectory))
+					Directory.CreateDirectory(m_PlaylistDirectory);
+
+				// The form must exist before the sound device, since SetCooperativeLevel needs its
+				// window handle.
+				m_Interface = new Interface(this);
+
+				// init sound device
+				m_SoundDevice = new Microsoft.DirectX.DirectSound.Device();
+				m_SoundDevice.SetCooperativeLevel(m_Interface, CooperativeLevel.Priority);
+
+				// init ambient sounds
+				m_AmbientSounds = new ArrayList(8);
+			}
+			catch(Exception e)
+			{
+				// Any failure here leaves Initialized false, and Main then never shows the form.
+				MessageBox.Show(e.Message);
+				success = false;
+			}
+
+			return success;
+		}
+
+		public void AddAmbientSound(string filePath)
+		{
+			m_AmbientSounds.Add(new AmbientSound(this, filePath));
+		}
+
+		public void AddAmbientSound(AmbientSound ambientSound)
+		{
+			m_AmbientSounds.Add(ambientSound);
+		}
+
+		public void ClearAllAmbientSounds()
+		{
+			m_AmbientSounds.Clear();
+		}
+
+		public void StopAmbientSounds()
+		{
+			// Only the flag and the buffers are reset; tick counters on each sound keep their
+			// values.
+			m_Running = false;
+
+			foreach(AmbientSound ambientSound in m_AmbientSounds)
+			{				
+				ambientSound.SoundBuffer.Stop();
+			}
+		}
+
+		public void LoadPlaylist(string playlistPath)
+		{
+			// The list is emptied before the file is opened, so an unreadable file leaves no
+			// sounds loaded.
+			ClearAllAmbientSounds();
+
+			try
+			{
+				XmlTextReader playReader = new XmlTextReader(playlistPath);
+				// With no resolver, external entities and DTDs named in the playlist file are not
+				// fetched.
+				playReader.XmlResolver = null;
+
+				while(playReader.Read())
+				{
+					// Name matches both start and end tags; end tags carry no attributes, so
+					// GetAttribute returns null there.
+					if(playReader.Name == "PlaylistInfo")
+						m_CurrentPlaylist = playReader.GetAttribute("Name");
+					
+					if(playReader.Name == "SoundItem")
+					{
+						string filePath = playReader.GetAttribute("FilePath");
+						
+						// Missing sound files are reported one by one and skipped; the rest of the
+						// playlist still loads.
+						if(File.Exists(filePath))
+						{
+							AmbientSound newSound = new AmbientSound(this, filePath);
+							
+							// A missing or non-numeric attribute throws here, which ends loading
+							// silently and keeps only the sounds added so far.
+							newSound.Frequency = int.Parse(playReader.GetAttribute("Frequency"));
+							newSound.Chance = int.Parse(playReader.GetAttribute("Chance"));
+							newSound.Loop = int.Parse(playReader.GetAttribute("Loop"));
+							newSound.Volume = int.Parse(playReader.GetAttribute("Volume"));
+							newSound.Panning = int.Parse(playReader.GetAttribute("Panning"));						
+					
+							AddAmbientSound(newSound);
+						}
+						else
+						{
+							MessageBox.Show("Error loading file: " + filePath, "File Not Found");
+						}
+					}
+				}
+
+				// Close is skipped when an exception escapes the loop, leaving the file open.
+				playReader.Close();
+			}
+			catch(Exception)
+			{
+			}
+		}
+
+		public void SavePlaylist(string playlistName)
+		{
+			try
+			{
+				// The playlist name becomes the file name, so it must be a valid file name; an
+				// existing file of that name is overwritten.
+				XmlTextWriter playWriter = new XmlTextWriter(PlaylistDirectory + playlistName + ".xml", Encoding.UTF8);
+			
+				playWriter.WriteStartDocument();
+				playWriter.WriteStartElement("Playlist");
+
+				playWriter.WriteStartElement("PlaylistInfo");
+				playWriter.WriteAttributeString("Name", playlistName);
+				playWriter.WriteEndElement();
+
+				foreach(AmbientSound ambientSound in m_AmbientSounds)
+				{
+					playWriter.WriteStartElement("SoundItem");
+					playWriter.WriteAttributeString("FilePath", ambientSound.FilePath);					
+					playWriter.WriteAttributeString("Frequency", ambientSound.Frequency.ToString());					
+					playWriter.WriteAttributeString("Chance", ambientSound.Chance.ToString());										
+					playWriter.WriteAttributeString("Loop", ambientSound.Loop.ToString());											
+					playWriter.WriteAttributeString("Volume", ambientSound.Volume.ToString());											
+					playWriter.WriteAttributeString("Panning", ambientSound.Panning.ToString());					
+					playWriter.WriteEndElement();
+				}
+
+				// WriteFullEndElement closes Playlist with an explicit end tag even when it holds
+				// no children.
+				playWriter.WriteFullEndElement();
+				playWriter.WriteEndDocument();
+
+				playWriter.Flush();
+				playWriter.Close();
+			}
+			catch(Exception)
+			{
+			}			
+		}
+
+		/* Frees resources held or referenced by the ApplicationManager */
+
+		public void Kill()
+		{
+			try
+			{
+				// Sounds are stopped before the list is cleared; afterwards the buffers can no
+				// longer be reached through the manager.
+				StopAmbientSounds();
+				m_AmbientSounds.Clear();
+				m_Interface.Dispose();				
+			}
+			catch(Exception)
+			{
+			}
+		}
+
+
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		static void Main() 
+		{			
+			ApplicationManager applicationManager = new ApplicationManager();
+
+			// Without a working sound device and form, the process exits without running a message
+			// loop.
+			if(applicationManager.Initialized)
+				Application.Run(applicationManager.Interface);
+		}
+	}
+
+	#endregion
+	
+}
