@@ -104,7 +104,11 @@ namespace Song.AmbientSounds
 
 		public void AddAmbientSound(string filePath)
 		{
-			m_AmbientSounds.Add(new AmbientSound(this, filePath));
+			AmbientSound ambientSound = new AmbientSound(this, filePath);
+
+			// A sound that failed to initialize has disposed itself and is not added.
+			if(!ambientSound.IsDisposed)
+				m_AmbientSounds.Add(ambientSound);
 		}
 
 		public void AddAmbientSound(AmbientSound ambientSound)
@@ -115,6 +119,67 @@ namespace Song.AmbientSounds
 		public void ClearAllAmbientSounds()
 		{
 			m_AmbientSounds.Clear();
+		}
+
+		/* Plays each active sound on its schedule, once a second, until StopAmbientSounds */
+
+		public void StartAmbientSounds()
+		{
+			Random random = new Random();
+			DateTime startTime = DateTime.Now;
+			DateTime nextSecond = startTime.AddSeconds(1);
+
+			m_Running = true;
+
+			while(m_Running)
+			{
+				if(DateTime.Now >= nextSecond)
+				{
+					nextSecond = nextSecond.AddSeconds(1);
+
+					foreach(AmbientSound ambientSound in m_AmbientSounds)
+					{
+						if(!ambientSound.Active)
+							continue;
+
+						// A loop is stopped before the roll, so a loop due again goes on at once.
+						if(ambientSound.Loop > 0 && ++ambientSound.LoopTick >= ambientSound.Loop)
+							ambientSound.Stop();
+
+						if(++ambientSound.Tick >= ambientSound.Frequency)
+						{
+							ambientSound.Tick = 0;
+
+							int chance = random.Next(1, 101);
+							ambientSound.LastChance = chance.ToString();
+
+							if(chance <= ambientSound.Chance)
+							{
+								if(ambientSound.Loop > 0)
+								{
+									ambientSound.PlayLoop();
+									ambientSound.LoopTick = 0;
+								}
+								else
+									ambientSound.Play();
+							}
+						}
+					}
+				}
+
+				// The window keeps answering, so Stop, the rows and Exit still work; Stop ends the
+				// loop before another second is played.
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+
+			m_RunningTime = DateTime.Now - startTime;
+			m_Interface.UpdateRunningTimeNotify();
+
+			// Exit or closing the window while running disposed the form inside DoEvents, which
+			// under Mono takes the message that ends Application.Run, so the program ends here.
+			if(m_Interface.IsDisposed)
+				Environment.Exit(0);
 		}
 
 		public void StopAmbientSounds()
