@@ -194,15 +194,16 @@ namespace Song.AmbientSounds
 			}
 		}
 
-		public void LoadPlaylist(string playlistPath)
+		public bool LoadPlaylist(string playlistPath)
 		{
 			// The list is emptied before the file is opened, so an unreadable file leaves no
 			// sounds loaded.
 			ClearAllAmbientSounds();
+			XmlTextReader playReader = null;
 
 			try
 			{
-				XmlTextReader playReader = new XmlTextReader(playlistPath);
+				playReader = new XmlTextReader(playlistPath);
 				// With no resolver, external entities and DTDs named in the playlist file are not
 				// fetched.
 				playReader.XmlResolver = null;
@@ -223,9 +224,14 @@ namespace Song.AmbientSounds
 						if(File.Exists(filePath))
 						{
 							AmbientSound newSound = new AmbientSound(this, filePath);
+
+							// A file the buffer cannot load has disposed its sound, which is skipped
+							// as Add Sound skips it.
+							if(newSound.IsDisposed)
+								continue;
 							
-							// A missing or non-numeric attribute throws here, which ends loading
-							// silently and keeps only the sounds added so far.
+							// A missing or non-numeric attribute throws here, which ends loading,
+							// keeps only the sounds added so far and returns false.
 							newSound.Frequency = int.Parse(playReader.GetAttribute("Frequency"));
 							newSound.Chance = int.Parse(playReader.GetAttribute("Chance"));
 							newSound.Loop = int.Parse(playReader.GetAttribute("Loop"));
@@ -241,21 +247,28 @@ namespace Song.AmbientSounds
 					}
 				}
 
-				// Close is skipped when an exception escapes the loop, leaving the file open.
 				playReader.Close();
 			}
 			catch(Exception)
 			{
+				// The file is closed, and the caller tells the user the playlist did not load whole.
+				if(playReader != null)
+					playReader.Close();
+				return false;
 			}
+
+			return true;
 		}
 
-		public void SavePlaylist(string playlistName)
+		public bool SavePlaylist(string playlistName)
 		{
+			XmlTextWriter playWriter = null;
+
 			try
 			{
-				// The playlist name becomes the file name, so it must be a valid file name; an
-				// existing file of that name is overwritten.
-				XmlTextWriter playWriter = new XmlTextWriter(PlaylistDirectory + playlistName + ".xml", Encoding.UTF8);
+				// The playlist name becomes the file name, so it must be a valid file name, or the
+				// save fails; an existing file of that name is overwritten.
+				playWriter = new XmlTextWriter(PlaylistDirectory + playlistName + ".xml", Encoding.UTF8);
 			
 				playWriter.WriteStartDocument();
 				playWriter.WriteStartElement("Playlist");
@@ -286,7 +299,13 @@ namespace Song.AmbientSounds
 			}
 			catch(Exception)
 			{
-			}			
+				// The file is closed, and the caller tells the user the playlist was not saved.
+				if(playWriter != null)
+					playWriter.Close();
+				return false;
+			}
+
+			return true;
 		}
 
 		/* Frees resources held or referenced by the ApplicationManager */

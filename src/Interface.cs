@@ -139,8 +139,10 @@ namespace Song.AmbientSounds
 				// m_CurrentPlaylist is never null here, as Initialize sets it to an empty string.
 				if(m_CurrentPlaylist.Length > 0)
 				{
-					m_ApplicationManager.SavePlaylist(m_CurrentPlaylist);
-					MessageBox.Show("Playlist saved successfully.", "Successful Save");
+					if(m_ApplicationManager.SavePlaylist(m_CurrentPlaylist))
+						MessageBox.Show("Playlist saved successfully.", "Successful Save");
+					else
+						MessageBox.Show("Playlist could not be saved: " + m_CurrentPlaylist, "Save Failed");
 				}
 				else
 				{
@@ -160,7 +162,8 @@ namespace Song.AmbientSounds
 
 			if(dlgOpenPlaylist.FileName.Length > 0)
 			{
-				m_ApplicationManager.LoadPlaylist(dlgOpenPlaylist.FileName);
+				if(!m_ApplicationManager.LoadPlaylist(dlgOpenPlaylist.FileName))
+					MessageBox.Show("Error loading playlist: " + dlgOpenPlaylist.FileName, "Load Failed");
 				// The name shown comes from the file's PlaylistInfo element, not from the chosen
 				// file name.
 				m_CurrentPlaylist = txtPlaylistName.Text = m_ApplicationManager.CurrentPlaylist;		

@@ -266,9 +266,9 @@ namespace Song.AmbientSounds.Tests
 		[Fact]
 		public void SavedPlaylistLoadsBackWithEveryValueAndItsName()
 		{
-			string rain = Wave("rain.wav");
-			ApplicationManager manager = Start(rain);
-			AmbientSound row = Row(manager, 0);
+			string rain = Wave("rain.wav"), bird = Wave("bird.wav");
+			ApplicationManager manager = Start(bird, rain);
+			AmbientSound row = Row(manager, 1);
 			row.Frequency = 30;
 			row.Chance = 50;
 			row.Loop = 2;
@@ -276,7 +276,11 @@ namespace Song.AmbientSounds.Tests
 			row.Panning = 1500;
 			string name = "Test " + Guid.NewGuid().ToString("N");
 
-			manager.SavePlaylist(name);
+			// A name that is no file name in the folder fails, and says so.
+			Assert.False(manager.SavePlaylist("Rain/" + name));
+			Assert.True(manager.SavePlaylist(name));
+			// A sound file that no longer loads is skipped, as Add Sound skips it.
+			File.WriteAllText(bird, "not a wave file");
 			ApplicationManager loaded = Start();
 			loaded.LoadPlaylist(manager.PlaylistDirectory + name + ".xml");
 			File.Delete(manager.PlaylistDirectory + name + ".xml");
