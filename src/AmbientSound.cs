@@ -275,12 +275,9 @@ namespace Song.AmbientSounds
 
 		private void txtFrequency_TextChanged(object sender, System.EventArgs e)
 		{
-			int frequency = Frequency;
-
 			try
 			{
-				frequency = Convert.ToInt32(txtFrequency.Text);
-				Frequency = frequency;
+				Frequency = Convert.ToInt32(txtFrequency.Text);
 			}
 			catch(Exception)
 			{
@@ -292,12 +289,9 @@ namespace Song.AmbientSounds
 
 		private void txtChance_TextChanged(object sender, System.EventArgs e)
 		{
-			int frequency = Chance;
-
 			try
 			{
-				frequency = Convert.ToInt32(txtChance.Text);
-				Chance = frequency;
+				Chance = Convert.ToInt32(txtChance.Text);
 			}
 			catch(Exception)
 			{
